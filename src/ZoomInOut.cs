@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class ZoomInOut : MonoBehaviour {
+
+	// Use this for initialization
+	public float x , y , time;
+	void Start () {
+
+		StartCoroutine (fun1 ());
+	}
+		
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	IEnumerator fun1()
+	{
+		// Alternates stretching x and squashing y by the same amounts around a scale of 1. With x
+		// 0.1, x goes between 1.1 and 0.9.
+		iTween.ScaleTo (gameObject , iTween.Hash ("x",1+x, "y",1-y, "time", time,"easeType",iTween.EaseType.linear));
+		yield return new WaitForSeconds (time);
+		StartCoroutine (fun2 ());
+	}
+
+	IEnumerator fun2()
+	{
+		iTween.ScaleTo (gameObject , iTween.Hash ("x",1-x, "y",1+y, "time", time,"easeType",iTween.EaseType.linear));
+		yield return new WaitForSeconds (time);
+		StartCoroutine (fun1 ());
+	}
+}

@@ -112,6 +112,16 @@ public class Car : MonoBehaviour
         }
 
 
+        if (other.gameObject.name.Equals("Parking_Point") || other.gameObject.name.Equals("Ending_Point"))
+        {
+            gp.Parking_Bar_On();
+        }
+
+        if (other.gameObject.name.Equals("Fuel_Point"))
+        {
+            gp.Fuel_Refill();
+        }
+
         if (other.gameObject.name.Equals("Spawn_Airpot"))
         {
             gp.Airport.SetActive(true);
@@ -203,6 +213,11 @@ public class Car : MonoBehaviour
         {
             gp.Txt_Info.text = string.Empty;
             Reset();
+        }
+
+        if (other.gameObject.name.Equals("Parking_Point") || other.gameObject.name.Equals("Ending_Point"))
+        {
+            gp.Parking_Bar_Off();
         }
 
         if (other.gameObject.tag.Equals("Traffic"))

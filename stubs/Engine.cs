@@ -294,6 +294,9 @@ namespace UnityEngine
         {
             MethodInfo m = Find(target.GetType(), name, args.Length);
             if (m == null) return null;
+            ParameterInfo[] parameters = m.GetParameters();
+            for (int i = 0; i < args.Length; i++)
+                if (args[i] is IConvertible && parameters[i].ParameterType.IsPrimitive) args[i] = Convert.ChangeType(args[i], parameters[i].ParameterType);
             try
             {
                 object result = m.Invoke(m.IsStatic ? null : target, args);

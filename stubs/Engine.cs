@@ -14,7 +14,7 @@ namespace UnityEngine
         internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public double until; public int frame; public AsyncOperation operation; public bool dead; }
         internal class Invocation { public MonoBehaviour owner; public string method; public double at; public int frame; }
 
-        const double Epsilon = 1e-6;
+        internal const float Epsilon = 1e-4f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Routine> routines = new List<Routine>();

@@ -16,7 +16,8 @@ public class iTween : MonoBehaviour
     static readonly string[] Axes = { "x", "y", "z" };
     Kind kind;
     Dictionary<string, object> args;
-    float elapsed, delay, duration;
+    double addedAt;
+    float delay, duration;
     bool begun, finished;
     Vector3 from, to;
 
@@ -51,6 +52,7 @@ public class iTween : MonoBehaviour
         tween.args = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         foreach (DictionaryEntry entry in table) tween.args[(string)entry.Key] = entry.Value;
         tween.delay = tween.Number("delay", 0);
+        tween.addedAt = Engine.Now;
     }
 
     float Number(string key, float otherwise) { return args.TryGetValue(key, out object v) ? Convert.ToSingle(v) : otherwise; }
@@ -84,9 +86,9 @@ public class iTween : MonoBehaviour
 
     void Update()
     {
-        if (finished) return;
-        elapsed += Time.deltaTime;
-        if (elapsed < delay) return;
+        // Timed from the call in game time, as a coroutine waiting as long would be.
+        float elapsed = (float)(Engine.Now - addedAt) + Engine.Epsilon;
+        if (finished || elapsed < delay) return;
         if (!begun) Begin();
         float t = duration <= 0 ? 1 : (elapsed - delay) / duration;
         LoopType loop = Option("loopType", LoopType.none);

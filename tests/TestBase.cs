@@ -21,6 +21,7 @@ public abstract class TestBase : IDisposable
         Engine.ClearScenes();
         typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         typeof(Task1).GetField("taskIn_Count", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+        Task1.box_Count = Task3.enemy_Count = Task4.ScreenShort_Count = 0;
         typeof(RewardedVideoHelper).GetField("rewardedVideoAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
     }
 

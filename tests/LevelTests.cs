@@ -180,6 +180,7 @@ public class LevelTests : TestBase
         GamePlay gp = Started(10);
         PickUp();
         Play("wait 6", "enter Ending_Point", "wait 4.2");
+        Assert.True(Obj("Dropped_Passenger3").activeSelf);
         Assert.False(gp.Car_Tobe_Used.GetComponent<Rigidbody>().isKinematic);
         Assert.False(CameraOn("Parking_Camera"));
         Assert.False(gp.Level_Complection.activeSelf);
@@ -210,7 +211,9 @@ public class LevelTests : TestBase
     public void J15_RefuellingCarriesOnInLevels5To10(int level, string shown)
     {
         GamePlay gp = Started(level);
-        Play("enter Fuel_Point", "wait 3.1");
+        Play("enter Fuel_Point", "wait 1");
+        Assert.True(gp.Car_Tobe_Used.GetComponent<Rigidbody>().isKinematic);
+        Play("wait 2.1");
         Assert.False(gp.Level_Complection.activeSelf);
         Assert.False(gp.Car_Tobe_Used.GetComponent<Rigidbody>().isKinematic);
         Assert.False(CameraOn("Parking_Camera"));

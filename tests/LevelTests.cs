@@ -335,17 +335,18 @@ public class LevelTests : TestBase
         Assert.Equal("Task3", Scenes.BuildList[Application.loadedLevel]);
     }
 
-    static Task1 ToTask1()
+    /// <summary>Level 1, into task N's zone and on to its scene.</summary>
+    static T ToTask<T>(int n) where T : Object
     {
         Started(1);
-        Play("enter Task1", "wait 1.1", "click GamePlay Task1", "wait 0.1");
-        return Object.FindObjectOfType<Task1>();
+        Play("enter Task" + n, "wait 1.1", "click GamePlay Task" + n, "wait 0.1");
+        return Object.FindObjectOfType<T>();
     }
 
     [Fact]
     public void J19_Task1BreakTheBoxes()
     {
-        Task1 task = ToTask1();
+        Task1 task = ToTask<Task1>(1);
         Assert.Equal("Destroy 10 Box with in 100 Seconds!", task.txt_Obj.text);
         Play("click Task1 Start_Task", "wait 1.05");
         Assert.False(task.Panel_Objective.activeSelf);
@@ -364,7 +365,7 @@ public class LevelTests : TestBase
     [Fact]
     public void J19_Task1RoundsAndTimeOut()
     {
-        Task1 task = ToTask1();
+        Task1 task = ToTask<Task1>(1);
         string[] asked = new string[5];
         for (int i = 0; i < 5; i++)
         {
@@ -384,9 +385,8 @@ public class LevelTests : TestBase
     [Fact]
     public void J20_Task2DriveThroughEveryCheckpoint()
     {
-        Started(1);
-        Play("enter Task2", "wait 1.1", "click GamePlay Task2", "wait 0.1", "click Task2 Start_Task");
-        Task2 task = Object.FindObjectOfType<Task2>();
+        Task2 task = ToTask<Task2>(2);
+        Play("click Task2 Start_Task");
         Play("enter Speed_Check1", "enter Speed_Check2", "wait 0.1");
         Assert.False(task.Panel_Task_Finished.activeSelf);
         Play("enter Speed_Check3", "wait 0.1");
@@ -404,9 +404,8 @@ public class LevelTests : TestBase
     [Fact]
     public void J21_Task3DestroyTheEnemies()
     {
-        Started(1);
-        Play("enter Task3", "wait 1.1", "click GamePlay Task3", "wait 0.1", "click Task3 Start_Task");
-        Task3 task = Object.FindObjectOfType<Task3>();
+        Task3 task = ToTask<Task3>(3);
+        Play("click Task3 Start_Task");
         Play("enter Enemy", "enter Enemy", "wait 0.1");
         Assert.Equal("2/3", task.Txt_Box.text);
         Play("enter Enemy", "wait 2.9");
@@ -418,9 +417,8 @@ public class LevelTests : TestBase
     [Fact]
     public void J22_Task4SnapTheCameraPoints()
     {
-        Started(1);
-        Play("enter Task4", "wait 1.1", "click GamePlay Task4", "wait 0.1", "click Task4 Start_Task");
-        Task4 task = Object.FindObjectOfType<Task4>();
+        Task4 task = ToTask<Task4>(4);
+        Play("click Task4 Start_Task");
         for (int i = 0; i < 3; i++) Play("enter Cam_Point", "wait 1.1");
         Assert.Equal("3/3", task.Txt_Box.text);
         Assert.False(task.Panel_Task_Finished.activeSelf);

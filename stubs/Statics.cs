@@ -33,7 +33,6 @@ namespace UnityEngine
     {
         public static float timeScale { get; set; } = 1;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)Engine.Now; } }
     }
 
     public static class PlayerPrefs

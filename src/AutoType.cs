@@ -128,7 +128,7 @@ public class AutoType : MonoBehaviour {
 			if (obj2 != null) {
 				obj2.GetComponent<Image> ().color = new Color (1, 1, 1, obj2.GetComponent<Image> ().color.a + (0.128f/4));
 
-				if (obj2.GetComponent<Image> ().color.a <= 0) {
+				if (obj2.GetComponent<Image> ().color.a >= 1) {
 					fadeStart = false;
 				}
 			}

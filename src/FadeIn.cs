@@ -12,7 +12,6 @@ public class FadeIn : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		StartCoroutine (fadeInFunction ());
 	}
 
 	void OnEnable()

@@ -223,16 +223,17 @@ public class ComponentTests : TestBase
         FadeIn fade = flash.AddComponent<FadeIn>();
         fade.time = 1;
         fade.alphaVal = 1;
-        Run(1.1);
-        Assert.False(fade.enabled);
-        Assert.Equal(0f, image.color.a, 0.01f);
-        fade.enabled = true;
-        Assert.Equal(1f, image.color.a);
-        Run(0.52);
-        Assert.Equal(0.5f, image.color.a, 0.01f);
-        Run(0.6);
-        Assert.False(fade.enabled);
-        Assert.Equal(0f, image.color.a, 0.01f);
+        // The first fade, and each on a later enable, takes time.
+        for (int enable = 0; enable < 2; enable++)
+        {
+            fade.enabled = true;
+            Assert.Equal(1f, image.color.a);
+            Run(0.52);
+            Assert.Equal(0.5f, image.color.a, 0.01f);
+            Run(0.6);
+            Assert.False(fade.enabled);
+            Assert.Equal(0f, image.color.a, 0.01f);
+        }
 
         FadeOut fadeOut = Put<FadeOut>("Out");
         fadeOut.time = 1;
@@ -360,7 +361,11 @@ public class ComponentTests : TestBase
         Assert.True(Obj("sb2").GetComponent<AudioSource>().isPlaying);
         Assert.True(Obj("Image1").GetComponent<Image>().color.a < 1);
         Assert.True(Obj("Image2").GetComponent<Image>().color.a > 0);
-        Run(12.5);
+        // The crossfade stops with the incoming image fully shown.
+        Run(1.6);
+        Assert.Equal(0f, Obj("Image1").GetComponent<Image>().color.a, 0.05f);
+        Assert.Equal(1f, Obj("Image2").GetComponent<Image>().color.a, 0.05f);
+        Run(10.9);
         Assert.Equal(2, Application.loadedLevel);
     }
 

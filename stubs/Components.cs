@@ -13,7 +13,9 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public Color color { get; set; } = Color.white;
+        Color lightColor = Color.white;
+
+        public Color color { get { return Alive(this).lightColor; } set { Alive(this).lightColor = value; } }
     }
 
     public class Skybox : Behaviour
@@ -113,7 +115,9 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Color color { get; set; } = Color.white;
-        public float fillAmount { get; set; } = 1;
+        float fill = 1;
+
+        public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
     }
 
     public class Button : Behaviour

@@ -32,6 +32,13 @@ namespace UnityEngine
 
         public override string ToString() { return name; }
 
+        /// <summary>The object itself; a destroyed one throws, as Unity does on its use.</summary>
+        internal static T Alive<T>(T o) where T : Object
+        {
+            if (o.destroyed) throw new MissingReferenceException("The " + typeof(T).Name + " '" + o.name + "' has been destroyed but is still used.");
+            return o;
+        }
+
         public static void Destroy(Object o)
         {
             if (o) Engine.destroyQueue.Add(o);
@@ -62,6 +69,11 @@ namespace UnityEngine
             }
             return null;
         }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     public class Component : Object

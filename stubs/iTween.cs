@@ -4,11 +4,13 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeOutBack, easeInOutBack }
+    /// <summary>The first member is what an inspector field left unset holds.</summary>
+    public enum EaseType { easeInQuad, linear, easeOutBack, easeInOutBack }
     public enum LoopType { none, loop, pingPong }
 
     enum Kind { Move, Rotate, Scale, Shake, Punch }
@@ -45,8 +47,17 @@ public class iTween : MonoBehaviour
             }
     }
 
+    /// <summary>A new tween replaces the running one of its kind on the object, whose onComplete
+    /// then never comes; one with the same arguments as the running one is dropped instead.</summary>
     static void Add(GameObject target, Kind kind, Hashtable table)
     {
+        foreach (iTween running in target.GetComponents<iTween>())
+            if (!running.finished && running.kind == kind)
+            {
+                if (running.args.Count == table.Count && table.Keys.Cast<string>().All(k => running.args.TryGetValue(k, out object v) && Equals(v, table[k]))) return;
+                running.finished = true;
+                Destroy(running);
+            }
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -75,12 +86,18 @@ public class iTween : MonoBehaviour
         from = Current;
         float[] given = { from.x, from.y, from.z };
         float[] amount = new float[3];
+        float[] start = (float[])given.Clone();
         for (int i = 0; i < 3; i++)
+        {
             if (args.ContainsKey(Axes[i])) given[i] = amount[i] = Number(Axes[i], 0);
+            // A turn goes the short way: a target more than half a turn off is brought one turn nearer.
+            if (kind == Kind.Rotate && Math.Abs(given[i] - start[i]) > 180) given[i] -= 360 * Math.Sign(given[i] - start[i]);
+        }
         // Moves, turns and scales go to the values given; a shake or a punch swings by them.
         to = kind == Kind.Shake || kind == Kind.Punch ? new Vector3(amount[0], amount[1], amount[2]) : new Vector3(given[0], given[1], given[2]);
+        // "speed", when given, sets the duration whatever "time" says; speed 0 never arrives.
         float speed = Number("speed", 0);
-        duration = args.ContainsKey("time") ? Number("time", 1) : speed > 0 ? Vector3.Distance(from, to) / speed : 1;
+        duration = !args.ContainsKey("speed") ? Number("time", 1) : speed > 0 ? Vector3.Distance(from, to) / speed : float.PositiveInfinity;
         begun = true;
     }
 
@@ -116,14 +133,19 @@ public class iTween : MonoBehaviour
         else if (kind == Kind.Punch)
             Current = from + to * MathF.Sin(MathF.PI * t);
         else
-            Current = from + (to - from) * Ease(Option("easeType", EaseType.linear), t);
+            Current = from + (to - from) * Ease(args.TryGetValue("easeType", out object ease) ? ease : null, t);
     }
 
-    static float Ease(EaseType ease, float t)
+    /// <summary>Shapes the progress; with no easeType given, easeOutExpo.</summary>
+    static float Ease(object ease, float t)
     {
         const float back = 1.70158f;
         switch (ease)
         {
+            case EaseType.linear:
+                return t;
+            case EaseType.easeInQuad:
+                return t * t;
             case EaseType.easeOutBack:
                 t -= 1;
                 return t * t * ((back + 1) * t + back) + 1;
@@ -134,7 +156,7 @@ public class iTween : MonoBehaviour
                 t -= 2;
                 return 0.5f * (t * t * ((s + 1) * t + s) + 2);
             default:
-                return t;
+                return t >= 1 ? 1 : 1 - MathF.Pow(2, -10 * t);
         }
     }
 }

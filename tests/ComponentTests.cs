@@ -30,6 +30,7 @@ public class ComponentTests : TestBase
         day.EveningSkyBox = new Material("Evening");
         day.NightSkyBoxSkyBox = new Material("Night");
         day.Sun = Put<Light>("Sun");
+        day.Sun.transform.parent = day.transform;
         Engine.AddScene("Other", () => { });
         Application.LoadLevel("Other");
         Engine.EndFrame();
@@ -83,8 +84,9 @@ public class ComponentTests : TestBase
     public void J25_Move()
     {
         Move_Effect slide = Put<Move_Effect>("Slide");
+        // Speed sets the duration, 5 units at 2.5 a second, whatever time says; the unset ease is easeInQuad.
         slide.Delay = 1;
-        slide.time = 2;
+        slide.speed = 2.5f;
         moveIndication arrow = Put<moveIndication>("Arrow");
         arrow.y = 2;
         arrow.time = 1;
@@ -100,7 +102,7 @@ public class ComponentTests : TestBase
         Assert.Equal(2f, drop.transform.position.x, 0.1f);
         Assert.Equal(-2f, drop.transform.position.y, 0.1f);
         Run(1);
-        Assert.Equal(2.5f, slide.transform.position.x, 0.1f);
+        Assert.Equal(1.25f, slide.transform.position.x, 0.1f);
         Assert.Equal(0f, arrow.transform.position.y, 0.1f);
         Assert.Equal(4f, drop.transform.position.x, 0.1f);
         Run(1.1);
@@ -128,7 +130,9 @@ public class ComponentTests : TestBase
         Assert.InRange(firstLeg.y, 5, 6);
         Assert.Equal(90f, insect.transform.eulerAngles.z, 0.01f);
         Assert.InRange(cloud.transform.position.x, 10, 11);
+        cloud.StartAgainMovement();
         Run(5);
+        Assert.Single(cloud.gameObject.GetComponents<iTween>());
         Assert.NotEqual(firstLeg, wanderer.transform.position);
         Assert.InRange(wanderer.transform.position.y, 5, 6);
         Assert.Equal(180f, insect.transform.eulerAngles.z, 0.01f);
@@ -141,6 +145,7 @@ public class ComponentTests : TestBase
         swing.angleAxis = "z";
         swing.angle = 90;
         swing.time = 1;
+        swing.speed = 90;
         footballEffect ball = Put<footballEffect>("Ball");
         GameObject receiver = new GameObject("Receiver");
         Recorder recorder = receiver.AddComponent<Recorder>();
@@ -148,6 +153,7 @@ public class ComponentTests : TestBase
         lid.rotationAlong = "y";
         lid.angle = 60;
         lid.time = 1;
+        lid.speed = 60;
         lid.delay = 0.5f;
         lid.targetObject = receiver;
         lid.postActionName = "Done";
@@ -159,8 +165,8 @@ public class ComponentTests : TestBase
         Assert.Equal(1, recorder.calls);
         Run(1.1);
         Assert.Equal(0f, swing.transform.eulerAngles.z, 0.01f);
-        // From 5 degrees to -15000 at 750 a second: about 20 s, ending at 120 (mod 360).
-        Run(17.3);
+        // From 5 degrees to -15000, the short way -14640, at 750 a second: 19.5 s, ending at 120 (mod 360).
+        Run(16.8);
         Assert.NotEqual(120f, ball.transform.eulerAngles.z, 1f);
         Run(0.2);
         Assert.Equal(120f, ball.transform.eulerAngles.z, 0.1f);
@@ -174,14 +180,18 @@ public class ComponentTests : TestBase
         zoom.time = 1;
         GameObject pulse = new GameObject("Pulse");
         Utils.ZoomInOutModifier(pulse, 1, 2, 2, 2);
-        Run(1.02);
+        Run(0.52);
+        // No ease given: easeOutExpo, nearly there half-way.
+        Assert.Equal(1.97f, pulse.transform.localScale.x, 0.01f);
+        Run(0.5);
         Assert.Equal(1.1f, zoom.transform.localScale.x, 0.001f);
         Assert.Equal(0.9f, zoom.transform.localScale.y, 0.001f);
         Assert.Equal(2f, pulse.transform.localScale.x, 0.05f);
-        Run(1);
+        Run(0.98);
+        Assert.Equal(1f, pulse.transform.localScale.x, 0.05f);
+        Run(0.02);
         Assert.Equal(0.9f, zoom.transform.localScale.x, 0.001f);
         Assert.Equal(1.1f, zoom.transform.localScale.y, 0.001f);
-        Assert.Equal(1f, pulse.transform.localScale.x, 0.05f);
     }
 
     [Fact]

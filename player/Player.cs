@@ -31,20 +31,33 @@ public static class Player
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#")) return;
+        // An object's name may hold spaces: it is the rest of the line, or for move the words
+        // before the three numbers.
+        string name = string.Join(" ", words.Skip(1).Take(words[0] == "move" ? words.Length - 4 : words.Length));
         if (words[0] == "wait" && words.Length == 2 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
         {
-            Engine.Run(seconds, FrameTime);
+            for (int i = 0, frames = (int)Math.Round(seconds / FrameTime); i < frames && !Engine.QuitRequested; i++) Frame();
             return;
         }
-        GameObject target = words.Length > 1 && (words[0] == "move" || words[0] == "show") ? Named(words[1]) : null;
-        if (words[0] == "click" && (words.Length == 3 || words.Length == 4)) Click(words[1], words[2], words.Length == 4 ? Argument(words[3]) : null);
-        else if ((words[0] == "enter" || words[0] == "leave") && words.Length == 2) Trigger(words[1], words[0] == "enter");
-        else if (words[0] == "move" && words.Length == 5) { if (target != null) target.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4])); }
-        else if (words[0] == "show" && words.Length == 2) { if (target != null) Say(Describe(target)); }
+        if (words[0] == "click" && (words.Length == 3 || words.Length == 4)) Frame(() => Click(words[1], words[2], words.Length == 4 ? Argument(words[3]) : null));
+        else if ((words[0] == "enter" || words[0] == "leave") && words.Length > 1) Trigger(name, words[0] == "enter");
+        else if (words[0] == "move" && words.Length > 4) { if (Named(name) is GameObject moved) moved.transform.position = new Vector3(Number(words[^3]), Number(words[^2]), Number(words[^1])); }
+        else if (words[0] == "show" && words.Length > 1) { if (Named(name) is GameObject shown) Say(Describe(shown)); }
+        else if (words[0] == "settings" && words.Length == 1) Settings();
         else if (words[0] == "prefs" && words.Length == 1)
             foreach (KeyValuePair<string, int> pref in PlayerPrefs.All) Say(pref.Key + " = " + pref.Value);
         else Say("unknown command: " + line.Trim());
         Engine.EndFrame();
+        inside.RemoveWhere(zone => !zone.activeInHierarchy);
+    }
+
+    /// <summary>The zones the car is inside: from enter until leave, or until hidden or destroyed.</summary>
+    static readonly HashSet<GameObject> inside = new HashSet<GameObject>();
+
+    static void Frame(Action tap = null)
+    {
+        Engine.Frame(FrameTime, tap);
+        inside.RemoveWhere(zone => !zone.activeInHierarchy);
     }
 
     static void Say(string text) { Engine.Out.WriteLine(text); }
@@ -69,6 +82,13 @@ public static class Player
     /// <summary>A tap on a button whose OnClick calls METHOD on the scripts of the active object.</summary>
     static void Click(string name, string method, object argument)
     {
+        // The buttons the layout records for this call: all hidden or not interactable refuse it.
+        OnClick[] buttons = Engine.SceneObjects.Select(o => o.GetComponent<OnClick>()).Where(b => b != null && b.target == name && b.method == method && Text(b.argument) == Text(argument)).ToArray();
+        if (buttons.Length > 0 && buttons.All(b => !b.gameObject.activeInHierarchy || !(b.GetComponent<Button>()?.interactable ?? true)))
+        {
+            Say("every button calling " + name + " " + method + (argument == null ? "" : " " + argument) + " is hidden or not interactable: nothing happens");
+            return;
+        }
         object[] args = argument == null ? new object[0] : new[] { argument };
         foreach (GameObject go in Engine.SceneObjects.Where(o => o.name == name && o.activeInHierarchy).ToArray())
         {
@@ -98,6 +118,11 @@ public static class Player
             Say(name + " is inactive or has no enabled collider: nothing happens");
             return;
         }
+        if (enter ? !inside.Add(zone) : !inside.Remove(zone))
+        {
+            Say("the car is " + (enter ? "already" : "not") + " inside " + name + ": nothing happens");
+            return;
+        }
         string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
         foreach (MonoBehaviour script in car.GetComponents<MonoBehaviour>()) Engine.Call(script, message, zoneCollider);
         foreach (MonoBehaviour script in zone.GetComponents<MonoBehaviour>()) Engine.Call(script, message, carCollider);
@@ -117,8 +142,29 @@ public static class Player
             else if (c is Rigidbody body) parts.Add("kinematic " + body.isKinematic);
             else if (c is Collider collider) parts.Add("collider " + (collider.enabled ? "enabled" : "disabled"));
             else if (c is Animation animation) parts.Add("animation " + (animation.playing ?? "none"));
+            else if (c is RCC_Camera rcc) parts.Add("playerCar " + NameOf(rcc.playerCar));
+            else if (c is RCC_CameraOrbit orbit) parts.Add("target " + NameOf(orbit.target));
+            else if (c is MapCanvasController map) parts.Add("playerTransform " + NameOf(map.playerTransform));
+            else if (c is ColorPicker picker) parts.Add("receiver " + NameOf(picker.receiver));
+            else if (c is RCC_CarControllerV3 controller) parts.Add("repairNow " + controller.repairNow);
             else if (c is Behaviour behaviour) parts.Add(c.GetType().Name + " " + (behaviour.enabled ? "enabled" : "disabled"));
         }
         return go.name + ": " + string.Join(", ", parts);
+    }
+
+    static string Text(object argument) { return Convert.ToString(argument, CultureInfo.InvariantCulture); }
+
+    static string NameOf(UnityEngine.Object o) { return o ? o.name : "none"; }
+
+    /// <summary>What is engine-wide and would show on screen, one setting a line.</summary>
+    static void Settings()
+    {
+        Say("skybox " + NameOf(RenderSettings.skybox));
+        Say("sun " + (RenderSettings.sun ? RenderSettings.sun.name + " " + RenderSettings.sun.color : "none"));
+        Say("ambient " + RenderSettings.ambientSkyColor);
+        Say("timeScale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
+        Say("volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
+        Say("useAccelerometerForSteering " + RCC_Settings.instance.useAccelerometerForSteering);
+        Say("useSteeringWheelForSteering " + RCC_Settings.instance.useSteeringWheelForSteering);
     }
 }

@@ -42,6 +42,16 @@ public static class Scenes
         return Make(name, parent, active).AddComponent<T>();
     }
 
+    /// <summary>A button that the game's code hides or disables, with the call its OnClick makes.</summary>
+    static GameObject Calls(GameObject button, string target, string method, object argument = null)
+    {
+        OnClick call = button.AddComponent<OnClick>();
+        call.target = target;
+        call.method = method;
+        call.argument = argument;
+        return button;
+    }
+
     /// <summary>A trigger the car can drive into.</summary>
     static GameObject Zone(string name, string tag = "Untagged", GameObject parent = null, bool active = true)
     {
@@ -107,9 +117,9 @@ public static class Scenes
             cars[i] = Make("Car" + (i + 1), selection.Cars);
             Make("Body", cars[i]);
         }
-        selection.Btn_Buy = Make("Btn_Buy", canvas);
+        selection.Btn_Buy = Calls(Make("Btn_Buy", canvas), "Car_Selection", "Buy");
         selection.Lock = Add<Text>("Lock", canvas).gameObject;
-        selection.Btn_Play = Make("Btn_Play", canvas);
+        selection.Btn_Play = Calls(Make("Btn_Play", canvas), "Car_Selection", "Goto_GamePlay");
         selection.currency_Text = Add<Text>("currency_Text", canvas).gameObject;
         selection.Loading = Make("Loading", canvas, false);
         selection.Video_Dialog = Make("Video_Dialog", canvas, false);
@@ -148,7 +158,7 @@ public static class Scenes
         for (int n = 1; n <= 10; n++)
         {
             GameObject panel = Make("Panel_Level" + n, selection.Levels);
-            GameObject button = Make("Btn_" + n, panel);
+            GameObject button = Calls(Make("Btn_" + n, panel), "Level_Selection", "SelectLevel", n);
             Image image = button.AddComponent<Image>();
             Button press = button.AddComponent<Button>();
             if (n == 1) continue;
@@ -204,7 +214,9 @@ public static class Scenes
         gp.Panel_Task2 = Make("Panel_Task2", canvas, false);
         gp.Panel_Task3 = Make("Panel_Task3", canvas, false);
         gp.Panel_Task4 = Make("Panel_Task4", canvas, false);
-        gp.Btn_Repair = Make("Btn_Repair", canvas, false);
+        GameObject[] taskPanels = { gp.Panel_Task1, gp.Panel_Task2, gp.Panel_Task3, gp.Panel_Task4 };
+        for (int i = 1; i <= 4; i++) Calls(Make("Btn_Task" + i, taskPanels[i - 1]), "GamePlay", "Task" + i);
+        gp.Btn_Repair = Calls(Make("Btn_Repair", canvas, false), "GamePlay", "Car_repair");
         Add<Text>("Txt_Time", canvas);
         Make("Btn_Ok", Make("Level_Objective", canvas));
 
@@ -312,4 +324,11 @@ public static class Scenes
         for (int i = 0; i < 3; i++) Zone("Cam_Point", "Cam_Point", points);
         Add<Image>("Img_Time", canvas);
     }
+}
+
+/// <summary>The call a button's OnClick makes, recorded by the layout for the player's taps.</summary>
+public class OnClick : Component
+{
+    public string target, method;
+    public object argument;
 }

@@ -90,7 +90,9 @@ namespace UnityEngine
             for (int i = 0; i < frames && !QuitRequested; i++) Frame(dt);
         }
 
-        public static void Frame(float dt)
+        /// <summary>One frame; a tap, when given, is handled at the start of Update, as Unity's event
+        /// system does, and the frame then runs on.</summary>
+        public static void Frame(float dt, Action tap = null)
         {
             FrameCount++;
             Time.deltaTime = dt * Time.timeScale;
@@ -101,6 +103,7 @@ namespace UnityEngine
                     b.started = true;
                     Call(b, "Start");
                 }
+            tap?.Invoke();
             foreach (Behaviour b in Live())
                 if (b.started && Runs(b)) Call(b, "Update");
             foreach (Routine r in routines.ToArray())

@@ -21,8 +21,11 @@ public class LevelTests : TestBase
     public void J11_LevelStartAndHud()
     {
         Player.Start();
-        Play("wait 3.1", "click main_menu_script Mood_Traffic", "wait 3.1", "click Car_Selection Btn_Next_Click", "click Car_Selection Btn_Next_Click",
-            "click Car_Selection Goto_GamePlay", "wait 0.5", "click Level_Selection SelectLevel 2", "wait 0.1");
+        Play("wait 3.1");
+        PlayerPrefsX.SetBool("car3", false);
+        PlayerPrefsX.SetBool("level2", false);
+        Play("click main_menu_script Mood_Traffic", "wait 3.1", "click Car_Selection Btn_Next_Click", "click Car_Selection Btn_Next_Click",
+            "click Car_Selection Goto_GamePlay", "wait 0.5", "click Level_Selection Btn_Next", "click Level_Selection SelectLevel 2", "wait 0.1");
         GameObject car = Obj("Car3");
         Assert.True(Obj("Env(Clone)").activeSelf);
         Assert.True(Obj("Traffic_Cars").activeSelf);
@@ -83,6 +86,15 @@ public class LevelTests : TestBase
     }
 
     [Fact]
+    public void J12_RestartFromThePauseOpensTheShowroomRunning()
+    {
+        Started(1);
+        Play("click GamePlay Show_Pause_panal", "wait 0.1", "click GamePlay ReStart");
+        Assert.Equal("Car_Selection", Scenes.BuildList[Application.loadedLevel]);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
     public void J13_CarControls()
     {
         GamePlay gp = Started(1);
@@ -94,7 +106,7 @@ public class LevelTests : TestBase
         Assert.True(Obj("Car-horn").GetComponent<AudioSource>().isPlaying);
         Play("move Car1 5 0 7", "click GamePlay Respawn");
         Assert.Equal(new Vector3(5, 3, 7), Obj("Car1").transform.position);
-        Play("click GamePlay Car_repair");
+        Play("enter Garage_Range", "click GamePlay Car_repair");
         Assert.True(Obj("Car1").GetComponent<RCC_CarControllerV3>().repairNow);
         Play("click Switch_Controls Btn_Switch");
         Assert.False(Obj("Steering").activeSelf);

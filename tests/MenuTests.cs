@@ -194,6 +194,20 @@ public class MenuTests : TestBase
     }
 
     [Fact]
+    public void J7_J10_ALockedCarOrLevelCannotBePlayed()
+    {
+        ToShowroom();
+        Play("click Car_Selection Btn_Next_Click", "click Car_Selection Goto_GamePlay");
+        Assert.Equal("Car_Selection", Scenes.BuildList[Application.loadedLevel]);
+        Play("click Car_Selection Btn_Back_Click", "click Car_Selection Goto_GamePlay", "wait 0.5");
+        Assert.Equal("Level", Scenes.BuildList[Application.loadedLevel]);
+        Play("click Level_Selection Btn_Next", "click Level_Selection SelectLevel 2");
+        Assert.Equal("Level", Scenes.BuildList[Application.loadedLevel]);
+        Play("click Level_Selection Btn_Back", "click Level_Selection SelectLevel 1");
+        Assert.Equal("Level1", Scenes.BuildList[Application.loadedLevel]);
+    }
+
+    [Fact]
     public void J8_RewardedVideoAddsCoinsThroughTheEvent()
     {
         ToShowroom();
@@ -246,7 +260,7 @@ public class MenuTests : TestBase
         Assert.Equal(new[] { "Panel_Level10" }, levels.ShownChildren());
         Play("click Level_Selection Btn_Next");
         Assert.Equal(new[] { "Panel_Level1" }, levels.ShownChildren());
-        Play("click Level_Selection SelectLevel 3");
+        Play("click Level_Selection Btn_Next", "click Level_Selection Btn_Next", "click Level_Selection SelectLevel 3");
         Assert.Equal(3, GameManager.Instance.selected_Level);
         Assert.Equal("Level3", Scenes.BuildList[Application.loadedLevel]);
         Engine.LoadScene(3);

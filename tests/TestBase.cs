@@ -44,12 +44,16 @@ public abstract class TestBase : IDisposable
         foreach (string command in commands) Player.Execute(command);
     }
 
-    /// <summary>From Splash through the menus, the showroom and the level selection into LevelN.</summary>
+    /// <summary>From Splash through the menus, the showroom and the level selection into LevelN,
+    /// won already, on its panel.</summary>
     protected static GamePlay ToLevel(int level, string mood = "Mood_Free")
     {
         Player.Start();
-        Play("wait 3.1", "click main_menu_script " + mood, "wait 3.1", "click Car_Selection Goto_GamePlay", "wait 0.5",
-            "click Level_Selection SelectLevel " + level, "wait 0.1");
+        Play("wait 3.1");
+        PlayerPrefsX.SetBool("level" + level, false);
+        Play("click main_menu_script " + mood, "wait 3.1", "click Car_Selection Goto_GamePlay", "wait 0.5");
+        for (int i = 1; i < level; i++) Play("click Level_Selection Btn_Next");
+        Play("click Level_Selection SelectLevel " + level, "wait 0.1");
         return UnityEngine.Object.FindObjectOfType<GamePlay>();
     }
 

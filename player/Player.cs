@@ -36,10 +36,10 @@ public static class Player
         string name = string.Join(" ", words.Skip(1).Take(words[0] == "move" ? words.Length - 4 : words.Length));
         if (words[0] == "wait" && words.Length == 2 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds))
         {
-            for (int i = 0, frames = (int)Math.Round(seconds / FrameTime); i < frames && !Engine.QuitRequested; i++) Frame();
+            Engine.Run(seconds, FrameTime, DropHiddenZones);
             return;
         }
-        if (words[0] == "click" && (words.Length == 3 || words.Length == 4)) Frame(() => Click(words[1], words[2], words.Length == 4 ? Argument(words[3]) : null));
+        if (words[0] == "click" && (words.Length == 3 || words.Length == 4)) Engine.Frame(FrameTime, () => Click(words[1], words[2], words.Length == 4 ? Argument(words[3]) : null));
         else if ((words[0] == "enter" || words[0] == "leave") && words.Length > 1) Trigger(name, words[0] == "enter");
         else if (words[0] == "move" && words.Length > 4) { if (Named(name) is GameObject moved) moved.transform.position = new Vector3(Number(words[^3]), Number(words[^2]), Number(words[^1])); }
         else if (words[0] == "show" && words.Length > 1) { if (Named(name) is GameObject shown) Say(Describe(shown)); }
@@ -48,17 +48,13 @@ public static class Player
             foreach (KeyValuePair<string, int> pref in PlayerPrefs.All) Say(pref.Key + " = " + pref.Value);
         else Say("unknown command: " + line.Trim());
         Engine.EndFrame();
-        inside.RemoveWhere(zone => !zone.activeInHierarchy);
+        DropHiddenZones();
     }
 
     /// <summary>The zones the car is inside: from enter until leave, or until hidden or destroyed.</summary>
     static readonly HashSet<GameObject> inside = new HashSet<GameObject>();
 
-    static void Frame(Action tap = null)
-    {
-        Engine.Frame(FrameTime, tap);
-        inside.RemoveWhere(zone => !zone.activeInHierarchy);
-    }
+    static void DropHiddenZones() { inside.RemoveWhere(zone => !zone.activeInHierarchy); }
 
     static void Say(string text) { Engine.Out.WriteLine(text); }
 

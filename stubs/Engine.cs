@@ -83,11 +83,16 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Runs frames of dt real seconds for the given real time.</summary>
-        public static void Run(double seconds, float dt = 0.02f)
+        /// <summary>Runs frames of dt real seconds for the given real time, with afterFrame, when
+        /// given, after each.</summary>
+        public static void Run(double seconds, float dt = 0.02f, Action afterFrame = null)
         {
             int frames = (int)Math.Round(seconds / dt);
-            for (int i = 0; i < frames && !QuitRequested; i++) Frame(dt);
+            for (int i = 0; i < frames && !QuitRequested; i++)
+            {
+                Frame(dt);
+                afterFrame?.Invoke();
+            }
         }
 
         /// <summary>One frame; a tap, when given, is handled at the start of Update, as Unity's event

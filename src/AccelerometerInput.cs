@@ -40,15 +40,15 @@ public class AccelerometerInput : MonoBehaviour {
 
         if (isVertical) {				// if vertical input is required
 			
-            if (gameObject.transform.position.y > minY) {
+            if (gameObject.transform.position.y > minY && Input.acceleration.y <= 0) {
 				
-                // Moves in local space without deltaTime or speed. When y is between minY and
-                // maxY, both checks pass and the step is applied twice.
+                // Moves in local space without deltaTime or speed, once a frame: down only above
+                // minY, up only below maxY.
                 transform.Translate (0, Input.acceleration.y, -Input.acceleration.z);
 				
             }
 			
-            if (gameObject.transform.position.y < maxY) {
+            else if (gameObject.transform.position.y < maxY && Input.acceleration.y >= 0) {
 				
                 transform.Translate (0, Input.acceleration.y, -Input.acceleration.z);
 				

@@ -84,13 +84,15 @@ public class AutoType : MonoBehaviour {
 
 	public GameObject skip;
 	public void onSkip() {
+		// The skipped message's TypeText must not go on to start another message.
+		StopAllCoroutines ();
 		GameObject.Find ("storyBg").GetComponent<AudioSource> ().volume = 1F;
 
 		if (GameObject.Find ("sb" + i).GetComponent<AudioSource> ().isPlaying) {
 			GameObject.Find ("sb" + i).GetComponent<AudioSource> ().Stop ();
-		} else {
+		} else if (i > 1) {
 			// i may already be advanced at this point, so the clip still playing can be the
-			// previous one.
+			// previous one; the first message has none before it.
 			GameObject.Find ("sb" + (i-1)).GetComponent<AudioSource> ().Stop ();
 		}
 

@@ -262,10 +262,11 @@ public class GamePlay : MonoBehaviour
     //Game Bar On 
     public void Parking_Bar_On()
     {
-        // StopAllCoroutines stops every coroutine on this component, including Fuel(), so after
-        // this call only the timer and the fill effect run.
+        // StopAllCoroutines stops every coroutine on this component, Fuel() too, so the timer and
+        // the fuel are started again.
         StopAllCoroutines();
         StartCoroutine(Time_Counter());
+        StartCoroutine(Fuel());
         Red_Bar.SetActive(true);
         StartCoroutine(Fill_Effect());
 
@@ -276,6 +277,7 @@ public class GamePlay : MonoBehaviour
     {
         StopAllCoroutines();
         StartCoroutine(Time_Counter());
+        StartCoroutine(Fuel());
         Red_Bar.SetActive(false);
     }
 
@@ -432,6 +434,7 @@ public class GamePlay : MonoBehaviour
             amount = amount + 0.1f;
         }
         Fuel_Bar.GetComponent<Image>().fillAmount = 1;
+        Current_Fuel = Total_Fuel;
         yield return new WaitForSeconds(1.0f);
         Fuel_Bar.SetActive(false);
 
@@ -510,12 +513,11 @@ public class GamePlay : MonoBehaviour
     public void Respawn()
     {
         // LastPosition refers to the car's own Transform, so the car keeps its rotation and x/z
-        // and is lifted to y = 3. localPosition is used as a world position; the two match only
-        // when the car has no parent.
+        // and is lifted to y = 3.
         LastPosition = Car_Tobe_Used.transform;
         print(LastPosition.transform.localRotation.y);
         Car_Tobe_Used.transform.localRotation = LastPosition.localRotation;
-        Car_Tobe_Used.transform.position = new Vector3(LastPosition.localPosition.x, 3, LastPosition.localPosition.z);
+        Car_Tobe_Used.transform.position = new Vector3(LastPosition.position.x, 3, LastPosition.position.z);
     }
 
     public void Horn()

@@ -83,8 +83,8 @@ public class RewardedVideoHelper : MonoBehaviour
 		// this takes certain time to load
 		if (ConsoliAds.Instance.IsRewardedVideoAvailable(rewardedVideoAd))
 		{
+			// The reward comes with onRewardedVideoAdCompletedEvent, once the ad is watched.
 			ConsoliAds.Instance.ShowRewardedVideo(rewardedVideoAd);
-			rewardUser();
 		}
 		else
 		{

@@ -23,13 +23,13 @@ public class Switch_Controls : MonoBehaviour {
 		if (steering_Check) {
 			Steering.SetActive(false);
 			Arrow.SetActive(true);
-            OnSteer();
+            OnButtons();
 			steering_Check = false;
 		}
 		else{
 			Steering.SetActive(true);
 			Arrow.SetActive(false);
-            OnButtons();
+            OnSteer();
 			steering_Check = true;
 		}
 	}

@@ -1,7 +1,8 @@
 // Plain stand-ins for the asset-store packages and the ad service that src/ calls: Exploder (a
 // mesh-breaking effect), RCC (car physics and cameras), ConsoliAds (ads), a colour picker, a minimap
 // and a waypoint walker. None is rebuilt; each holds the members called, and the ad service prints
-// what it would show. The namespaces named only by `using` are declared empty.
+// what it would show (a rewarded video counts as watched to its end). The namespaces named only by
+// `using` are declared empty.
 using System;
 using UnityEngine;
 
@@ -50,7 +51,7 @@ public class ConsoliAds
 
     public static ConsoliAds Instance { get { return ads ?? (ads = new ConsoliAds()); } }
 
-    /// <summary>Raised when a rewarded video has been watched; this stand-in plays none.</summary>
+    /// <summary>Raised when a rewarded video has been watched to its end.</summary>
     public static event Action onRewardedVideoAdCompletedEvent;
 
     public string[] sceneList = { "scene0", "scene1", "scene2", "scene3", "scene4" };
@@ -59,7 +60,12 @@ public class ConsoliAds
 
     public bool IsRewardedVideoAvailable(int sceneIndex) { return sceneIndex >= 0 && sceneIndex < sceneList.Length; }
 
-    public void ShowRewardedVideo(int sceneIndex) { Engine.Out.WriteLine("ConsoliAds: rewarded video " + sceneIndex); }
+    /// <summary>Plays no video: the view counts as watched to its end at once.</summary>
+    public void ShowRewardedVideo(int sceneIndex)
+    {
+        Engine.Out.WriteLine("ConsoliAds: rewarded video " + sceneIndex);
+        if (onRewardedVideoAdCompletedEvent != null) onRewardedVideoAdCompletedEvent();
+    }
 }
 
 public class ColorPicker : MonoBehaviour

@@ -383,6 +383,7 @@ public class ComponentTests : TestBase
     public void J29_SkipStopsTheVoiceAndMovesOn()
     {
         AutoType story = Story();
+        story.letterPause = 1;
         Run(0.1);
         story.onSkip();
         Assert.False(Obj("sb1").GetComponent<AudioSource>().isPlaying);
@@ -390,6 +391,19 @@ public class ComponentTests : TestBase
         Assert.Equal("", story.GetComponent<Text>().text);
         Run(2.6);
         Assert.True(story.skip.activeSelf);
+        Assert.Equal("c", story.GetComponent<Text>().text);
+        // The skipped message's typing does not come back to start another.
+        Run(2);
+        Assert.Equal("cd", story.GetComponent<Text>().text);
+        Assert.True(Obj("sb2").GetComponent<AudioSource>().isPlaying);
+
+        // A skip once the first voice has ended.
+        Engine.Reset();
+        story = Story();
+        Run(0.1);
+        Obj("sb1").GetComponent<AudioSource>().Stop();
+        story.onSkip();
+        Run(2.6);
         Assert.Equal("c", story.GetComponent<Text>().text);
     }
 
@@ -435,6 +449,18 @@ public class ComponentTests : TestBase
         tilt.transform.position = new Vector3(-6, 0, 0);
         Run(1);
         Assert.Equal(-5.5f, tilt.transform.position.x, 0.001f);
+        // Vertically, one step a frame inside the bounds and none further out.
+        tilt.isHorizontal = false;
+        tilt.isVertical = true;
+        tilt.minY = -1;
+        tilt.maxY = 1;
+        Input.acceleration = new Vector3(0, 0.1f, 0);
+        tilt.transform.position = Vector3.zero;
+        Run(0.02);
+        Assert.Equal(0.1f, tilt.transform.position.y, 0.001f);
+        tilt.transform.position = new Vector3(0, 2, 0);
+        Run(0.02);
+        Assert.Equal(2f, tilt.transform.position.y, 0.001f);
 
         Assert.Equal(540f, Utils.getX(240));
         Assert.Equal(960f, Utils.percY(400));

@@ -104,18 +104,18 @@ public class LevelTests : TestBase
         Play("click GamePlay Light_On_Off", "click GamePlay Horn");
         Assert.True(siren.isPlaying);
         Assert.True(Obj("Car-horn").GetComponent<AudioSource>().isPlaying);
-        Play("move Car1 5 0 7", "click GamePlay Respawn");
-        Assert.Equal(new Vector3(5, 3, 7), Obj("Car1").transform.position);
+        Play("move Cars 100 0 0", "move Car1 105 0 7", "click GamePlay Respawn");
+        Assert.Equal(new Vector3(105, 3, 7), Obj("Car1").transform.position);
         Play("enter Garage_Range", "click GamePlay Car_repair");
         Assert.True(Obj("Car1").GetComponent<RCC_CarControllerV3>().repairNow);
         Play("click Switch_Controls Btn_Switch");
         Assert.False(Obj("Steering").activeSelf);
         Assert.True(Obj("Arrow").activeSelf);
-        Assert.True(RCC_Settings.instance.useSteeringWheelForSteering);
+        Assert.False(RCC_Settings.instance.useSteeringWheelForSteering || RCC_Settings.instance.useAccelerometerForSteering);
         Play("click Switch_Controls Btn_Switch");
         Assert.True(Obj("Steering").activeSelf);
         Assert.False(Obj("Arrow").activeSelf);
-        Assert.False(RCC_Settings.instance.useSteeringWheelForSteering || RCC_Settings.instance.useAccelerometerForSteering);
+        Assert.True(RCC_Settings.instance.useSteeringWheelForSteering);
     }
 
     static void PickUp()
@@ -171,6 +171,10 @@ public class LevelTests : TestBase
         Assert.True(Obj("Parking_Point").activeSelf);
         Assert.False(CameraOn("Parking_Camera"));
         Assert.Equal("98", Text("Txt_Time"));
+        // The fuel goes on draining a unit a second.
+        float fuel = Fill("Img_Fuel");
+        Play("wait 2");
+        Assert.Equal(fuel - 0.02f, Fill("Img_Fuel"), 0.001f);
     }
 
     [Fact]
@@ -223,13 +227,15 @@ public class LevelTests : TestBase
     public void J15_RefuellingCarriesOnInLevels5To10(int level, string shown)
     {
         GamePlay gp = Started(level);
-        Play("enter Fuel_Point", "wait 1");
+        Play("wait 0.5", "enter Fuel_Point", "wait 1");
         Assert.True(gp.Car_Tobe_Used.GetComponent<Rigidbody>().isKinematic);
         Play("wait 2.1");
         Assert.False(gp.Level_Complection.activeSelf);
         Assert.False(gp.Car_Tobe_Used.GetComponent<Rigidbody>().isKinematic);
         Assert.False(CameraOn("Parking_Camera"));
         Assert.Equal(0, Coins);
+        // Full at 2.5 s, a unit gone at 3 s.
+        Assert.Equal(0.99f, Fill("Img_Fuel"), 0.001f);
         if (shown != null) Assert.True(Obj(shown).activeSelf);
     }
 

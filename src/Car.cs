@@ -64,7 +64,7 @@ public class Car : MonoBehaviour
         {
             gp.Txt_Info.text = "Task 1 play";
             task = 1;
-            // Started by name so that StopAllCoroutines in Reset can cancel it when the car leaves
+            // Started by name so that StopCoroutine in Reset can cancel it when the car leaves
             // the zone before the bar fills.
             StartCoroutine("Fill_Effect");
         }
@@ -297,9 +297,8 @@ public class Car : MonoBehaviour
     /// </summary>
     void Reset()
     {
-        // Stops every coroutine on this component, including a running Close_Cam, which then
-        // leaves its camera on and gamestop_Check false.
-        StopAllCoroutines();
+        // Stops the fill only; a running Close_Cam still closes its camera.
+        StopCoroutine("Fill_Effect");
         gp.Red_Bar.GetComponent<Image>().fillAmount = 0;
         gp.Panel_Task1.SetActive(false);
         gp.Panel_Task2.SetActive(false);

@@ -450,11 +450,12 @@ public class Car_Selection : MonoBehaviour
     }
 
     /// <summary>
-    /// Each rewarded video adds 50 coins and closes the dialog; the picker stays disabled until the
-    /// dialog is closed.
+    /// Each rewarded video adds 50 coins and closes the dialog, enabling the picker again as
+    /// Close_dialog does.
     /// </summary>
     public void ShowRewardedAd()
     {
+        FindObjectOfType<DrawGUIOrderColorPicker>().GetComponent<DrawGUIOrderColorPicker>().enabled = true;
         Video_Dialog.SetActive(false);
         PlayerPrefs.SetInt("currency", PlayerPrefs.GetInt("currency") + 50);
     }

@@ -57,7 +57,7 @@ public class JigSaw : MonoBehaviour {
 
 				} else {
 					
-					if (gameObject != null && !gameObject.Equals(string.Empty)) {
+					if (CompleteionCallBack != null && !CompleteionCallBack.Equals(string.Empty)) {
 						// CompleteionCallBack must name a method on this same GameObject.
 						gameObject.SendMessage (CompleteionCallBack);
 					}

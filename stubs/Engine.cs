@@ -11,7 +11,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public double until; public int frame; public AsyncOperation operation; public bool dead; }
+        internal class Routine { public MonoBehaviour owner; public IEnumerator steps; public string name; public double until; public int frame; public AsyncOperation operation; public bool dead; }
         internal class Invocation { public MonoBehaviour owner; public string method; public double at; public int frame; }
 
         internal const float Epsilon = 1e-4f;

@@ -110,28 +110,38 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public Coroutine StartCoroutine(IEnumerator routine) { return StartRoutine(routine, null); }
+
+        /// <summary>Started by name, the routine can be stopped by that name.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartRoutine((IEnumerator)Engine.Call(this, methodName), methodName);
+        }
+
+        Coroutine StartRoutine(IEnumerator routine, string methodName)
         {
             if (!gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            Engine.Routine r = new Engine.Routine { owner = this, steps = routine };
+            Engine.Routine r = new Engine.Routine { owner = this, steps = routine, name = methodName };
             Engine.routines.Add(r);
             Engine.Step(r);
             return new Coroutine();
-        }
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine((IEnumerator)Engine.Call(this, methodName));
         }
 
         public void StopAllCoroutines()
         {
             foreach (Engine.Routine r in Engine.routines)
                 if (r.owner == this) r.dead = true;
+        }
+
+        /// <summary>Stops the routines this behaviour started by that name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Engine.Routine r in Engine.routines)
+                if (r.owner == this && r.name == methodName) r.dead = true;
         }
 
         public void Invoke(string methodName, float time)

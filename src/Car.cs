@@ -10,7 +10,7 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// Driving body for the player car; trigger volumes it enters award coins, open task panels, swap
-/// areas and end the level. Single-letter fields are kept as they stand.
+/// areas and end the level.
 /// </summary>
 public class Car : MonoBehaviour
 {

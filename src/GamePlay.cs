@@ -347,10 +347,9 @@ public class GamePlay : MonoBehaviour
             }
             else
             {
-                int a = PlayerPrefs.GetInt(AppConstants.Currency);
                 // Adds 50 to 99 coins. The key written below is built from the next level number;
                 // level 3 writes "level4".
-                PlayerPrefs.SetInt(AppConstants.Currency, a + Random.Range(50, 100));
+                PlayerPrefs.SetInt(AppConstants.Currency, PlayerPrefs.GetInt(AppConstants.Currency) + Random.Range(50, 100));
                 Level_Complection.SetActive(true);
                 gamestop = true;
 
@@ -469,8 +468,7 @@ public class GamePlay : MonoBehaviour
         }
         else
         {
-            int a = PlayerPrefs.GetInt(AppConstants.Currency);
-            PlayerPrefs.SetInt(AppConstants.Currency, a + Random.Range(50, 100));
+            PlayerPrefs.SetInt(AppConstants.Currency, PlayerPrefs.GetInt(AppConstants.Currency) + Random.Range(50, 100));
             Level_Complection.SetActive(true);
             PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);
             gamestop = true;

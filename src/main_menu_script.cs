@@ -82,9 +82,7 @@ public class main_menu_script : MonoBehaviour {
 		Click_SOund ();
 		// Keeps the loading screen up for 3 s before the async load of Car_Selection begins.
 		yield return new WaitForSeconds(3f);
-        AsyncOperation asyn;
-        asyn = SceneManager.LoadSceneAsync("Car_Selection");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Car_Selection");
 		
 	}
 

@@ -39,7 +39,7 @@ public class RewardedVideoHelper : MonoBehaviour
 	
 	
 	/// <summary>
-	/// These values must match the case numbers in rewardUser.
+	/// The reasons rewardUser grants, by the number given to watchVideoWithPurpose.
 	/// </summary>
 	public enum RewardedVideoForReason
 	{
@@ -103,9 +103,9 @@ public class RewardedVideoHelper : MonoBehaviour
 	{
 		// Numbers outside 1 to 8 only log. Each event is null-checked because raising one with no
 		// subscribers throws.
-		switch ((int) reason)
+		switch ((RewardedVideoForReason) reason)
 		{
-				case 1:
+				case RewardedVideoForReason.rewardCoins:
 					Debug.Log("Reward coins to user ");
 					// invoke the event
 					
@@ -113,43 +113,43 @@ public class RewardedVideoHelper : MonoBehaviour
 						onRewardCoinsEvent();
 					break;
 				
-				case 2:
+				case RewardedVideoForReason.rewardExtraTime:
 					Debug.Log("Reward extra time  to user ");
 					if (onRewardExtraTime != null)
 						onRewardExtraTime();
 					break;
 				
-				case 3:
+				case RewardedVideoForReason.rewardHealth:
 					Debug.Log("Reward extra health to user ");
 					if (onRewardHealth != null)
 						onRewardHealth();
 					break;
 				
-				case 4:
+				case RewardedVideoForReason.ExtraGernades:
 					Debug.Log("Reward extra gernades to user ");
 					if (onExtraGernades != null)
 						onExtraGernades();
 					break;
 			
-				case 5:
+				case RewardedVideoForReason.ClearLevel:
 					Debug.Log("skip current level and unlock next level ");
 					if (onClearLevel != null)
 						onClearLevel();
 					break;
 				
-				case 6:
+				case RewardedVideoForReason.ReplayCurrentLevel:
 					Debug.Log("replay this level ");
 					if (onReplayCurrentLevel != null)
 						onReplayCurrentLevel();
 					break;
 			
-				case 7:
+				case RewardedVideoForReason.RespawnPlayer:
 					Debug.Log("respawn player to last check point ");
 					if (onRespawnPlayer != null)
 						onRespawnPlayer();
 					break;
 				
-				case 8:
+				case RewardedVideoForReason.DoublePlayerHealth:
 					Debug.Log("doubled the player health ");
 					if (onDoublePlayerHealth != null)
 						onDoublePlayerHealth();

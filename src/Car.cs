@@ -18,9 +18,9 @@ public class Car : MonoBehaviour
     public int a;
     public float distanceTravelled;
     Vector3 lastPosition;
-    private int b;
+    private int km;
     private int task;
-    private GameObject targrt_Cam;
+    private GameObject target_Cam;
 
     void Start()
     {
@@ -40,7 +40,7 @@ public class Car : MonoBehaviour
         lastPosition = transform.position;
         a = (int)distanceTravelled;
         // Integer division floors, so 999.9 metres saves as 0 and 1000 saves as 1.
-        a = a / 1000; b = a;
+        a = a / 1000; km = a;
         // Written every frame; the stored value only changes when a full kilometre is crossed.
         PlayerPrefs.SetInt("total_km", a);
     }
@@ -183,7 +183,7 @@ public class Car : MonoBehaviour
             GameObject.Find("Screen_Cam").GetComponent<Camera>().enabled = true;
             // Kept so Close_Cam can destroy the snapped point after the shot; a second point
             // entered meanwhile replaces it.
-            targrt_Cam = other.gameObject;
+            target_Cam = other.gameObject;
             StartCoroutine("Close_Cam");
         }
     }
@@ -245,7 +245,7 @@ public class Car : MonoBehaviour
     {
         yield return new WaitForSeconds(.5f);
         GameObject.Find("Screen_Cam").GetComponent<Camera>().enabled = false;
-        Destroy(targrt_Cam);
+        Destroy(target_Cam);
         yield return new WaitForSeconds(.5f);
         gp.gamestop_Check = true;
     }

@@ -507,15 +507,15 @@ public class GamePlay : MonoBehaviour
         Application.LoadLevel("Task4");
     }
 
-    Transform LastPosition;
+    Transform carTransform;
     public void Respawn()
     {
-        // LastPosition refers to the car's own Transform, so the car keeps its rotation and x/z
+        // carTransform refers to the car's own Transform, so the car keeps its rotation and x/z
         // and is lifted to y = 3.
-        LastPosition = Car_Tobe_Used.transform;
-        print(LastPosition.transform.localRotation.y);
-        Car_Tobe_Used.transform.localRotation = LastPosition.localRotation;
-        Car_Tobe_Used.transform.position = new Vector3(LastPosition.position.x, 3, LastPosition.position.z);
+        carTransform = Car_Tobe_Used.transform;
+        print(carTransform.transform.localRotation.y);
+        Car_Tobe_Used.transform.localRotation = carTransform.localRotation;
+        Car_Tobe_Used.transform.position = new Vector3(carTransform.position.x, 3, carTransform.position.z);
     }
 
     public void Horn()

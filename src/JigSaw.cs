@@ -34,22 +34,22 @@ public class JigSaw : MonoBehaviour {
 
 
 		for (int i = 0; i < setUpObjects.Count; i++) {
-			GameObject objSetUo = (GameObject)setUpObjects [i];
+			GameObject objSetUp = (GameObject)setUpObjects [i];
 			GameObject objSettled = (GameObject)settledObjects [i];
 
 
 			// Tag "1" marks the piece that is currently in play. Setting it to "2" marks it
 			// placed, so each piece is counted once.
-			if (objSetUo.GetComponent<Collider> ().bounds.Intersects (objSettled.GetComponent<Collider> ().bounds) && (objSetUo.tag.Equals ("1"))) {
-				objSetUo.tag = "2";
+			if (objSetUp.GetComponent<Collider> ().bounds.Intersects (objSettled.GetComponent<Collider> ().bounds) && (objSetUp.tag.Equals ("1"))) {
+				objSetUp.tag = "2";
 				StartCoroutine (starsAnim(objSettled));
 				objCounter++;
 
 
-				objSetUo.GetComponent<Renderer> ().enabled = false;
+				objSetUp.GetComponent<Renderer> ().enabled = false;
 				objSettled.GetComponent<Renderer> ().enabled = true;
 				iTween.PunchScale (objSettled, iTween.Hash ("x", 0.2f, "y", 0.2f, "time", 1f));
-				objSetUo.SetActive (false);
+				objSetUp.SetActive (false);
 				// Once every piece is placed, the completion message goes out instead of bringing
 				// in another piece.
 				if (objCounter != setUpObjects.Count) {

@@ -46,43 +46,43 @@ public class Level_Selection : MonoBehaviour
         // false unlocks it.
         if (PlayerPrefsX.GetBool("level2", true) == false)
         {
-            lockCheck(2);
+            unlockLevel(2);
         }
         if (PlayerPrefsX.GetBool("level3", true) == false)
         {
-            lockCheck(3);
+            unlockLevel(3);
         }
         if (PlayerPrefsX.GetBool("level4", true) == false)
         {
-            lockCheck(4);
+            unlockLevel(4);
         }
         if (PlayerPrefsX.GetBool("level5", true) == false)
         {
-            lockCheck(5);
+            unlockLevel(5);
         }
         if (PlayerPrefsX.GetBool("level6", true) == false)
         {
-            lockCheck(6);
+            unlockLevel(6);
         }
         if (PlayerPrefsX.GetBool("level7", true) == false)
         {
-            lockCheck(7);
+            unlockLevel(7);
         }
         if (PlayerPrefsX.GetBool("level8", true) == false)
         {
-            lockCheck(8);
+            unlockLevel(8);
         }
         if (PlayerPrefsX.GetBool("level9", true) == false)
         {
-            lockCheck(9);
+            unlockLevel(9);
         }
         if (PlayerPrefsX.GetBool("level10", true) == false)
         {
-            lockCheck(10);
+            unlockLevel(10);
         }
     }
 
-    void lockCheck(int i)
+    void unlockLevel(int i)
     {
         GameObject.Find("Lock" + i).SetActive(false);
         GameObject.Find("Btn_" + i).GetComponent<Image>().enabled = true;

@@ -11,7 +11,7 @@ public class Move_Effect : MonoBehaviour {
 	public iTween.LoopType loopType;
 	// Use this for initialization
 	void Start () {
-		StartCoroutine(rotationEffect());
+		StartCoroutine(moveEffect());
 	}
 	
 	// Update is called once per frame
@@ -19,7 +19,7 @@ public class Move_Effect : MonoBehaviour {
 	
 	}
 
-	IEnumerator rotationEffect(){
+	IEnumerator moveEffect(){
 		// After Delay seconds, moves 5 units along x from wherever the object is at that moment.
 		yield return new WaitForSeconds(Delay);
 		iTween.MoveTo(gameObject, iTween.Hash("x", gameObject.transform.position.x+5f, "speed", speed,"time",time,"easeType" , easeType,"loopType",loopType));

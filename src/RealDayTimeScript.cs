@@ -13,7 +13,7 @@ public class RealDayTimeScript : MonoBehaviour
 	void Awake(){
 		// Keeps this object, and the running cycle, alive across scene loads.
 		DontDestroyOnLoad (gameObject);
-		StartCoroutine(Doit());
+		StartCoroutine(LightCycle());
 	}
 
 	void Start1()
@@ -74,7 +74,7 @@ public class RealDayTimeScript : MonoBehaviour
 	/// by 0.01 per second. Dawn goes from 0.2 to 1.0 in about 80 s, dusk from 1.0 to 0.4 in about
 	/// 60 s, and night from 0.5 to 0.2 in about 30 s.
 	/// </summary>
-	IEnumerator Doit()
+	IEnumerator LightCycle()
 	{
 		yield return new WaitForSeconds(5);
 
@@ -82,25 +82,25 @@ public class RealDayTimeScript : MonoBehaviour
 
 				
 				RenderSettings.sun = Sun;
-				float m = 0.2f;
+				float dawnLight = 0.2f;
                 
                 for (;;)
                 {
                     yield return new WaitForSeconds(1);
-                    Sun.color = new Color(m, m, m, 1f);
-                    m += 0.01f;
+                    Sun.color = new Color(dawnLight, dawnLight, dawnLight, 1f);
+                    dawnLight += 0.01f;
 
 
 
 
                     // Switches to the day skybox once brightness passes 0.7.
-                    if (m > 0.7f)
+                    if (dawnLight > 0.7f)
                     {
                         RenderSettings.skybox = DaySkyBox;
                         RenderSettings.ambientSkyColor = Color.grey;
                     }
 
-                if (m >= 1)
+                if (dawnLight >= 1)
                     {
                         break;
                     }
@@ -112,18 +112,18 @@ public class RealDayTimeScript : MonoBehaviour
 			
 
 				RenderSettings.sun = Sun;
-				float m1 = 1f;
+				float duskLight = 1f;
 				while(true){
 				yield return new WaitForSeconds(1);
-				Sun.color = new Color(m1,m1,m1,1f);
-				m1 -=0.01f;
+				Sun.color = new Color(duskLight,duskLight,duskLight,1f);
+				duskLight -=0.01f;
 			
-				if(m1 < 0.5f){
+				if(duskLight < 0.5f){
 				RenderSettings.skybox = EveningSkyBox;
 					RenderSettings.ambientSkyColor = Color.grey;
 			}
 			
-				if(m1 <= 0.4f){
+				if(duskLight <= 0.4f){
 					break;
 				}
 				}
@@ -133,23 +133,23 @@ public class RealDayTimeScript : MonoBehaviour
 			
 				
 				RenderSettings.sun = Sun;
-				float m2 = 0.5f;
+				float nightLight = 0.5f;
 				while(true){
 				yield return new WaitForSeconds(1);
-				Sun.color = new Color(m2,m2,m2,1f);
-				m2 -=0.01f;
+				Sun.color = new Color(nightLight,nightLight,nightLight,1f);
+				nightLight -=0.01f;
 			
-				if(m2 < 0.3f){
+				if(nightLight < 0.3f){
 				RenderSettings.ambientSkyColor = Color.gray;
 				RenderSettings.skybox = NightSkyBoxSkyBox;
 			}
-				if (m2 <= 0.2)
+				if (nightLight <= 0.2)
                     {
 						break;
 					}
 				}
 			
 		// Starts a fresh cycle after night ends.
-		StartCoroutine(Doit ());
+		StartCoroutine(LightCycle ());
 		}
 }

@@ -7,26 +7,26 @@ public class ZoomInOut : MonoBehaviour {
 	public float x , y , time;
 	void Start () {
 
-		StartCoroutine (fun1 ());
+		StartCoroutine (squash ());
 	}
 		
 	// Update is called once per frame
 	void Update () {
 		
 	}
-	IEnumerator fun1()
+	IEnumerator squash()
 	{
 		// Alternates stretching x and squashing y by the same amounts around a scale of 1. With x
 		// 0.1, x goes between 1.1 and 0.9.
 		iTween.ScaleTo (gameObject , iTween.Hash ("x",1+x, "y",1-y, "time", time,"easeType",iTween.EaseType.linear));
 		yield return new WaitForSeconds (time);
-		StartCoroutine (fun2 ());
+		StartCoroutine (stretch ());
 	}
 
-	IEnumerator fun2()
+	IEnumerator stretch()
 	{
 		iTween.ScaleTo (gameObject , iTween.Hash ("x",1-x, "y",1+y, "time", time,"easeType",iTween.EaseType.linear));
 		yield return new WaitForSeconds (time);
-		StartCoroutine (fun1 ());
+		StartCoroutine (squash ());
 	}
 }

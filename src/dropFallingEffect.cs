@@ -10,13 +10,13 @@ public class dropFallingEffect : MonoBehaviour {
 	public float time;
 
 
-	float newPOsx , newPOsy;
+	float newPosX , newPosY;
 	void Start()
 	{
-		moveLeft ();
+		moveToFinal ();
 	}
 
-	void moveLeft()
+	void moveToFinal()
 	{
 
 		// Each pass is linear, so the object moves at a constant speed toward the final point.
@@ -29,7 +29,7 @@ public class dropFallingEffect : MonoBehaviour {
 		// long as it lives.
 		yield return new WaitForSeconds (time);
 		gameObject.transform.position = new Vector2 (initialx,initialy);
-		moveLeft ();
+		moveToFinal ();
 	}
 	void Update () {
 		
